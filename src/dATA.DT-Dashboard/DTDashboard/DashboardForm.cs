@@ -173,7 +173,10 @@ namespace DTDashboard
         /// <param name="e">Event parameter</param>
         private void StartBrowser_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(preFixes + @"index.html");
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", preFixes + @"index.html");
+            else
+                System.Diagnostics.Process.Start(preFixes + @"index.html");
             StatusPuts("Server Started...\n");
             StatusPuts($"HTTP port has been set to {PortNumber.Text}\n");
             StatusPuts($"You can access {preFixes}\n");
