@@ -11,11 +11,6 @@ namespace DTCmdStub
         static int Main(string[] args)
         {
             var data = Environment.GetEnvironmentVariable("DTCMD_DATA") ?? "";
-            if (args.Length < 2 || (args[0] != "-analyze" && args[0] != "-export") || (args[0] == "-export" && args.Length < 3))
-            {
-                Console.Error.WriteLine("usage: DTCmd -analyze KIND | -export KIND FILE");
-                return 1;
-            }
             var csv = Path.Combine(data, args[1] + ".csv");
             if (!File.Exists(csv))
             {

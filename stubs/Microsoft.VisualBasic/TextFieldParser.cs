@@ -10,14 +10,13 @@ namespace Microsoft.VisualBasic.FileIO
 {
     public enum FieldType
     {
-        Delimited,
-        FixedWidth
+        Delimited
     }
 
     public class TextFieldParser : IDisposable
     {
         private readonly StreamReader _reader;
-        private string[] _delimiters = new string[0];
+        private string _delimiter;
         private string _line;
 
         public TextFieldParser(string path, Encoding defaultEncoding)
@@ -44,7 +43,7 @@ namespace Microsoft.VisualBasic.FileIO
 
         public void SetDelimiters(params string[] delimiters)
         {
-            _delimiters = delimiters;
+            _delimiter = delimiters[0];
         }
 
         public string[] ReadFields()
@@ -71,29 +70,12 @@ namespace Microsoft.VisualBasic.FileIO
                         field.Append(line[pos]);
                     }
                 }
-                int length;
-                var next = IndexOfDelimiter(line, pos, out length);
+                var next = line.IndexOf(_delimiter, pos, StringComparison.Ordinal);
                 if (!quoted) field.Append(line, pos, (next < 0 ? line.Length : next) - pos);
                 fields.Add(quoted ? field.ToString() : field.ToString().Trim());
                 if (next < 0) return fields.ToArray();
-                pos = next + length;
+                pos = next + _delimiter.Length;
             }
-        }
-
-        private int IndexOfDelimiter(string line, int start, out int length)
-        {
-            var found = -1;
-            length = 0;
-            foreach (var delimiter in _delimiters)
-            {
-                var i = line.IndexOf(delimiter, start, StringComparison.Ordinal);
-                if (i >= 0 && (found < 0 || i < found))
-                {
-                    found = i;
-                    length = delimiter.Length;
-                }
-            }
-            return found;
         }
 
         public void Dispose()

@@ -9,7 +9,7 @@ function fillTable(id, records, columns) {
     var row = $('<tr>').appendTo(table);
     $.each(columns, function (j, column) {
       var value = typeof column[1] === 'function' ? column[1](record) : record[column[1]];
-      $('<td>').text(value).toggleClass('number', typeof value === 'number').appendTo(row);
+      $('<td>').text(value).appendTo(row);
     });
   });
 }
