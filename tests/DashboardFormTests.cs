@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
@@ -74,6 +76,19 @@ namespace DTDashboard.Tests
             Get<TextBox>(form, "PortNumber").Text = port;
             Click(form, "StartButton");
             return form;
+        }
+
+        private static string RawGet(int port, string path, bool abort = false)
+        {
+            using (var client = new TcpClient("localhost", port))
+            {
+                var request = Encoding.ASCII.GetBytes($"GET {path} HTTP/1.1\r\nHost: localhost\r\nConnection: close\r\n\r\n");
+                client.GetStream().Write(request, 0, request.Length);
+                if (!abort) return new StreamReader(client.GetStream()).ReadToEnd();
+                Thread.Sleep(500);
+                client.LingerState = new LingerOption(true, 0);
+                return null;
+            }
         }
 
         [Fact]
@@ -161,6 +176,13 @@ namespace DTDashboard.Tests
             Assert.Contains("Sample.dtprj", client.DownloadString("http://localhost:18081/proj.json"));
             Assert.Contains("jQuery v3.2.1", client.DownloadString("http://localhost:18081/jquery-3.2.1.min.js"));
             Assert.Contains("Server error: /nothing.html", client.DownloadString("http://localhost:18081/nothing.html"));
+            // a path out of the dashboard's folders is not served
+            File.WriteAllText(Path.Combine(repoFolder, "secret.json"), "secret");
+            Assert.Contains("Server error: /../secret.json", RawGet(18081, "/../secret.json"));
+            // a client that leaves in the middle of a download does not stop the server
+            File.WriteAllText(Path.Combine(repoFolder, "dashboard", "large.json"), new string('0', 20000000));
+            RawGet(18081, "/large.json", true);
+            Assert.Contains("Sample.dtprj", client.DownloadString("http://localhost:18081/proj.json"));
             Assert.False(Get<Button>(form, "CreateButton").Enabled);
 
             Click(form, "StopButton");

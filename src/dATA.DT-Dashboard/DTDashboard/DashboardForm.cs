@@ -193,49 +193,59 @@ namespace DTDashboard
             {
                 HttpListener listener = (HttpListener)result.AsyncState;
                 if (!listener.IsListening) return;
-                HttpListenerContext context = listener.EndGetContext(result);
-                HttpListenerRequest request = context.Request;
-                HttpListenerResponse response = context.Response;
-                var filePath = request.RawUrl.Replace("/", @"\");
-                if (filePath.StartsWith(@"\"))
+                try
                 {
-                    filePath = filePath.Remove(0, 1);
+                    HttpListenerContext context = listener.EndGetContext(result);
+                    HttpListenerRequest request = context.Request;
+                    HttpListenerResponse response = context.Response;
+                    var filePath = request.RawUrl.Replace("/", @"\");
+                    if (filePath.StartsWith(@"\"))
+                    {
+                        filePath = filePath.Remove(0, 1);
+                    }
+                    if (Path.GetExtension(filePath) == ".json")
+                    {
+                        filePath = dataFolder + filePath;
+                    }
+                    else if ((Path.GetExtension(filePath) == ".gif") || (Path.GetExtension(filePath) == ".png"))
+                    {
+                        filePath = contentsFolder + @"\image\" + filePath;
+                    }
+                    else if (filePath == "jquery-3.2.1.min.js")
+                    {
+                        filePath = contentsFolder + @"\vendor\" + filePath;
+                    }
+                    else if ((filePath == "design.js") || (filePath == "table.js") || (filePath == "design.css"))
+                    {
+                        filePath = contentsFolder + @"\design\" + filePath;
+                    }
+                    else if (filePath == "index.html")
+                    {
+                        filePath = contentsFolder + @"\" + filePath;
+                    }
+                    var separator = Path.DirectorySeparatorChar;
+                    var fullPath = Path.GetFullPath(filePath.Replace('\\', separator));
+                    var inFolder = new[] { dataFolder, contentsFolder }.Any(folder => fullPath.StartsWith(Path.GetFullPath(folder.Replace('\\', separator)).TrimEnd(separator) + separator, StringComparison.OrdinalIgnoreCase));
+                    if (inFolder && File.Exists(filePath))
+                    {
+                        var contents = File.ReadAllBytes(filePath);
+                        response.ContentLength64 = contents.Length;
+                        System.IO.Stream output = response.OutputStream;
+                        response.OutputStream.Write(contents, 0, contents.Length);
+                        output.Close();
+                    }
+                    else
+                    {
+                        var pageNotFoundMessage = "Server error: " + request.RawUrl.ToString();
+                        string responseString = "<html><head><title>ERROR</title></head><body>" + pageNotFoundMessage + "</body></html>";
+                        byte[] buffer = System.Text.Encoding.UTF8.GetBytes(responseString);
+                        response.OutputStream.Write(buffer, 0, buffer.Length);
+                        response.OutputStream.Close();
+                    }
                 }
-                if (Path.GetExtension(filePath) == ".json")
+                catch (Exception e)
                 {
-                    filePath = dataFolder + filePath;
-                }
-                else if ((Path.GetExtension(filePath) == ".gif") || (Path.GetExtension(filePath) == ".png"))
-                {
-                    filePath = contentsFolder + @"\image\" + filePath;
-                }
-                else if (filePath == "jquery-3.2.1.min.js")
-                {
-                    filePath = contentsFolder + @"\vendor\" + filePath;
-                }
-                else if ((filePath == "design.js") || (filePath == "table.js") || (filePath == "design.css"))
-                {
-                    filePath = contentsFolder + @"\design\" + filePath;
-                }
-                else if (filePath == "index.html")
-                {
-                    filePath = contentsFolder + @"\" + filePath;
-                }
-                if (File.Exists(filePath))
-                {
-                    var contents = File.ReadAllBytes(filePath);
-                    response.ContentLength64 = contents.Length;
-                    System.IO.Stream output = response.OutputStream;
-                    response.OutputStream.Write(contents, 0, contents.Length);
-                    output.Close();
-                }
-                else
-                {
-                    var pageNotFoundMessage = "Server error: " + request.RawUrl.ToString();
-                    string responseString = "<html><head><title>ERROR</title></head><body>" + pageNotFoundMessage + "</body></html>";
-                    byte[] buffer = System.Text.Encoding.UTF8.GetBytes(responseString);
-                    response.OutputStream.Write(buffer, 0, buffer.Length);
-                    response.OutputStream.Close();
+                    Logger.WriteLine(e.ToString());
                 }
                 listener.BeginGetContext(ListnerCallback, listener);
             }
