@@ -610,7 +610,7 @@ namespace DTDashboard
 
                 //ソートキー設定
                 var keyArry = new long[DisplayFuncCount];
-                var notfoundArry = new string[DisplayFuncCount];
+                var csvData = new string[DisplayFuncCount];
                 //不要な値削除
                 foreach (string s1 in csvBuf)
                 {
@@ -626,10 +626,10 @@ namespace DTDashboard
                             for (int j = DisplayFuncCount - 1; j > i; j--)
                             {
                                 keyArry[j] = keyArry[j - 1];
-                                notfoundArry[j] = notfoundArry[j - 1];
+                                csvData[j] = csvData[j - 1];
                             }
                             keyArry[i] = (long.Parse(csvstr[5]) - long.Parse(csvstr[3]));
-                            notfoundArry[i] = s;
+                            csvData[i] = s;
                             break;
                         }
                     }
@@ -639,7 +639,7 @@ namespace DTDashboard
                 for (int i = 0; i < DisplayFuncCount; i++)
                 {
                     if (keyArry[i] == 0) break;
-                    var e = notfoundArry[i].Split(new char[] { '\"', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    var e = csvData[i].Split(new char[] { '\"', ',' }, StringSplitOptions.RemoveEmptyEntries);
                     sw.Write("\t\t{\n");
                     if (e[0].Length > 20) e[0] = e[0].Remove(20);
                     sw.Write("\t\t\t\"Function\"\t\t\t: \"" + e[0] + "\",\n");
