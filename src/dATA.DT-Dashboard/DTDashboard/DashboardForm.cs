@@ -236,7 +236,7 @@ namespace DTDashboard
                     }
                     else
                     {
-                        var pageNotFoundMessage = "Server error: " + request.RawUrl.ToString();
+                        var pageNotFoundMessage = "Server error: " + request.RawUrl;
                         string responseString = "<html><head><title>ERROR</title></head><body>" + pageNotFoundMessage + "</body></html>";
                         byte[] buffer = System.Text.Encoding.UTF8.GetBytes(responseString);
                         response.OutputStream.Write(buffer, 0, buffer.Length);
