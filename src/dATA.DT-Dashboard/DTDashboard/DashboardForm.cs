@@ -225,7 +225,7 @@ namespace DTDashboard
                     }
                     var separator = Path.DirectorySeparatorChar;
                     var fullPath = Path.GetFullPath(filePath.Replace('\\', separator));
-                    var inFolder = new[] { dataFolder, contentsFolder }.Any(folder => fullPath.StartsWith(Path.GetFullPath(folder.Replace('\\', separator)).TrimEnd(separator) + separator, StringComparison.OrdinalIgnoreCase));
+                    var inFolder = new[] { dataFolder, contentsFolder + @"\" }.Any(folder => fullPath.StartsWith(Path.GetFullPath(folder.Replace('\\', separator)), StringComparison.OrdinalIgnoreCase));
                     if (inFolder && File.Exists(filePath))
                     {
                         var contents = File.ReadAllBytes(filePath);
