@@ -230,9 +230,8 @@ namespace DTDashboard
                     {
                         var contents = File.ReadAllBytes(filePath);
                         response.ContentLength64 = contents.Length;
-                        System.IO.Stream output = response.OutputStream;
                         response.OutputStream.Write(contents, 0, contents.Length);
-                        output.Close();
+                        response.OutputStream.Close();
                     }
                     else
                     {
